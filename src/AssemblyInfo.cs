@@ -25,3 +25,4 @@ using System.Runtime.CompilerServices;
 // 方法是按如下所示使用“*”:
 [assembly: AssemblyVersion("1.0.1.2")]
 [assembly: AssemblyFileVersion("1.0.1.2")]
+[assembly: InternalsVisibleTo("RENVILIN.Data.Settings.PayConfig.Tests")]

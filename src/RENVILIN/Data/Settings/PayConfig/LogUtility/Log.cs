@@ -40,6 +40,7 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
         /// </summary>
         static Log()
         {
+            VersionManager.Init();
             conn = databases.ConnectSqlite();
             conn.CommandText = "create table if not exists log(flow_no  char(16) primary key, oper_time datetime, message varchar(2048))";
             conn.ExecuteNonQuery();
@@ -345,6 +346,16 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
 
         public static void Vacumm()
         {
+            paylock.EnterWriteLock();
+            try
+            {
+                conn.CommandText = "vacuum";
+                conn.ExecuteNonQuery();
+            }
+            finally
+            {
+                paylock.ExitWriteLock();
+            }
         }
         #endregion
         #region 联合查询

@@ -177,7 +177,8 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
 
         public void InitDataView()
         {
-
+            InitLogReport();
+            InitPayReport();
         }
 
         private void Search_Click(object sender, EventArgs e)

@@ -42,6 +42,7 @@ namespace RENVILIN.Data.Settings.PayConfig.Tests
                 Assert.Empty(pay.Rows);
                 Assert.Empty(log.Rows);
                 search.PerformClick();
+                Assert.Single(log.Rows);
 
                 ((Button)window.Controls.Find("ClearLog", true)[0]).PerformClick();
                 Assert.Empty(pay.Rows);

@@ -4,6 +4,8 @@ using RENVILIN.Data.Settings.PayConfig.LogUtility;
 using RENVILIN.Data.Source;
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Xunit;
 
 // Every test shares the module's one database file.
@@ -42,11 +44,20 @@ namespace RENVILIN.Data.Settings.PayConfig.Tests
                 Assert.Equal("系统日志", conn.ExecuteScalar("select sheet_name from sys_sheet_no where sheet_id = 'SL'"));
 
                 // Back to a 1.0.0.2 database holding one payment.
-                conn.CommandText = "drop table pay_record; update sys_option set system_value = '1.0.0.2';" + Properties.Resources.initDatabase;
+                conn.CommandText = "drop table pay_record; update sys_option set system_value = '1.0.0.2'; create table _pay_record(leftover);" + Properties.Resources.initDatabase;
                 conn.ExecuteNonQuery();
                 conn.CommandText = "insert into pay_record(out_sheet_no, pay_way, begin_time) values(@no, 'WX', @time)";
                 conn.addParameter("@no", "old-payment");
                 conn.addParameter("@time", Now);
+                conn.ExecuteNonQuery();
+            }
+            // A leftover table stops the upgrade, which then leaves the old payments as they were.
+            VersionManager.Init();
+            using (var conn = databases.ConnectSqlite())
+            {
+                Assert.Equal("1.0.0.2", conn.ExecuteScalar("select system_value from sys_option where system_id = 'database_version'"));
+                Assert.Equal(1L, conn.ExecuteScalar("select count(*) from pay_record where out_sheet_no = 'old-payment'"));
+                conn.CommandText = "drop table _pay_record";
                 conn.ExecuteNonQuery();
             }
             VersionManager.Init();
@@ -101,16 +112,19 @@ namespace RENVILIN.Data.Settings.PayConfig.Tests
         [Fact]
         public void ClearingRemovesOnlyTheRange()
         {
-            var inside = Payment("2001-02-01 12:00:00");
-            var outside = Payment("2001-02-03 12:00:00");
+            DateTime day = DateTime.Now.Date;
+            var inside = Payment(day.AddDays(-3).AddHours(12).ToString("yyyy-MM-dd HH:mm:ss"));
+            var outside = Payment(day.AddDays(-1).AddHours(12).ToString("yyyy-MM-dd HH:mm:ss"));
+            var expired = Payment(day.AddDays(-16).ToString("yyyy-MM-dd HH:mm:ss"));
             Log.InsertPayReport(inside);
             Log.InsertPayReport(outside);
+            Log.InsertPayReport(expired);
             var message = Guid.NewGuid().ToString();
             Log.WriteSysReport(message);
             DateTime start = DateTime.Now.AddMinutes(-1), end = DateTime.Now.AddMinutes(1);
 
-            Log.ClearPayLog(DateTime.Parse("2001-02-01"), DateTime.Parse("2001-02-02"));
-            Log.ClearSystemLog(DateTime.Parse("2001-02-01"), DateTime.Parse("2001-02-02"));
+            Log.ClearPayLog(day.AddDays(-3), day.AddDays(-2));
+            Log.ClearSystemLog(day.AddDays(-3), day.AddDays(-2));
             Assert.Throws<Exception>(() => Log.GetPaySheetChannel(null, inside.out_sheet_no, null));
             Assert.Equal(outside.sheet_no, Log.GetPaySheetChannel(null, outside.out_sheet_no, null).sheet_no);
             Assert.Contains(Log.ListSysteReport(start, end), entry => (string)entry["message"] == message);
@@ -118,6 +132,11 @@ namespace RENVILIN.Data.Settings.PayConfig.Tests
             Log.ClearSystemLog(start, end);
             Assert.DoesNotContain(Log.ListSysteReport(start, end), entry => (string)entry["message"] == message);
             Log.Vacumm();
+
+            // The tidy pass removes what is older than 15 days and keeps the rest.
+            ((Timer)typeof(Log).GetField("loopTask", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Change(0, 60000000);
+            Assert.True(SpinWait.SpinUntil(() => !Log.ListPayReport(day.AddDays(-17), day).Any(row => (string)row["out_sheet_no"] == expired.out_sheet_no), 5000));
+            Assert.Equal(outside.sheet_no, Log.GetPaySheetChannel(null, outside.out_sheet_no, null).sheet_no);
         }
 
         [Fact]
@@ -134,6 +153,12 @@ namespace RENVILIN.Data.Settings.PayConfig.Tests
             Log.InsertPayReport(unknown);
             var e = Assert.Throws<Exception>(() => Log.GetTransactionChannel(unknown.out_sheet_no));
             Assert.Equal("没有记录付款记录的通道信息", e.Message);
+
+            // A payment recorded twice is refused, and the next one is still saved.
+            Assert.ThrowsAny<Exception>(() => Log.InsertPayReport(unknown));
+            var next = Payment(Now);
+            Log.InsertPayReport(next);
+            Assert.Equal(next.sheet_no, Log.GetPaySheetChannel(null, next.out_sheet_no, null).sheet_no);
         }
     }
 }

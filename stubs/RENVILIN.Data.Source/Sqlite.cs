@@ -56,6 +56,12 @@ namespace RENVILIN.Data.Source
             transaction = null;
         }
 
+        public void RollbackTransaction()
+        {
+            transaction?.Rollback();
+            transaction = null;
+        }
+
         public int ExecuteNonQuery() => command.ExecuteNonQuery();
 
         public object ExecuteScalar() => command.ExecuteScalar();

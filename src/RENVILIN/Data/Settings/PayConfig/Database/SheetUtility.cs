@@ -40,9 +40,10 @@ namespace RENVILIN.Data.Settings.PayConfig.Database
 
                     return $"{sheet_id}{DateTime.Now.ToString("yyyyMMdd")}{no.ToString("D8")}";
                 }
-                catch (Exception e)
+                catch
                 {
-                    throw e;
+                    conn.RollbackTransaction();
+                    throw;
                 }
                 finally
                 {

@@ -49,6 +49,7 @@ namespace RENVILIN.Data.Settings.PayConfig.Database
                 "update sys_option set system_value = '1.0.0.3' where system_id = 'database_version';",
             };
 
+            conn.BeginTransaction();
             foreach (var item in sqls)
             {
                 try
@@ -59,8 +60,11 @@ namespace RENVILIN.Data.Settings.PayConfig.Database
                 catch (Exception e)
                 {
                     File.AppendAllText("upgradeDataBase.txt", $"升级数据库到1.0.0.3发生异常:{e.Message},{e.InnerException?.Message},脚本:{item}{Environment.NewLine}");
+                    conn.RollbackTransaction();
+                    return;
                 }
             }
+            conn.CommitTransaction();
         }
     }
 }

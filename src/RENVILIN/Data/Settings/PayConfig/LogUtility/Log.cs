@@ -51,6 +51,7 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                 paylock.EnterWriteLock();
                 try
                 {
+                    clear_expire_date = DateTime.Now.Date.AddDays(-15);
                     // Truncating the WAL checkpoint folds the write-ahead log into the main file
                     // and shrinks it, which frees the disk space the check below measures.
                     conn.CommandText = "PRAGMA wal_checkpoint(truncate);";
@@ -58,7 +59,7 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                     conn.BeginTransaction();
                     if (AutoClear)
                     {
-                        if ((clear_expire_date - DateTime.Now).TotalDays > 20)//当前时间到15天之前的日期超过20天;
+                        if ((clear_expire_date - clear_start_date).TotalDays > 20)//清除起始日期到15天之前的日期超过20天;
                         {
                             // Both deletes run in one transaction, so payment records and system
                             // log entries in the range are removed together or not at all.
@@ -134,6 +135,11 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                 conn.ExecuteNonQuery();
                 conn.CommitTransaction();
             }
+            catch
+            {
+                conn.RollbackTransaction();
+                throw;
+            }
             finally
             {
                 paylock.ExitWriteLock();
@@ -185,6 +191,11 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                 }
                 conn.ExecuteNonQuery();
                 conn.CommitTransaction();
+            }
+            catch
+            {
+                conn.RollbackTransaction();
+                throw;
             }
             finally
             {
@@ -429,6 +440,11 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                 conn.addParameter("@end_time", end_time.ToString("yyyy-MM-dd HH:mm:ss"));
                 conn.ExecuteNonQuery();
                 conn.CommitTransaction();
+            }
+            catch
+            {
+                conn.RollbackTransaction();
+                throw;
             }
             finally
             {

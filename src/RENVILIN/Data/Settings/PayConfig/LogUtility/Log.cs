@@ -2,6 +2,7 @@ using RENVILIN.Data.Settings.PayConfig.Database;
 using RENVILIN.Data.Source;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
 using System.Text;
@@ -97,10 +98,10 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                 }
                 finally
                 {
-                    // The period 60000000 ms on the line below is 60,000 seconds, about 16.7 hours
-                    // between passes.
                     paylock.ExitWriteLock();
                 }
+                // The period 60000000 ms on the line below is 60,000 seconds, about 16.7 hours
+                // between passes.
             }, null, 0, 60000000);
 
         }
@@ -164,9 +165,8 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
             {
                 StringBuilder fields = new StringBuilder();
                 StringBuilder values = new StringBuilder();
-                var fieldDefine = report.Dictionary();
-                var fieldValues = new System.Collections.Generic.Dictionary<string, string>();
-                foreach (var kv in fieldDefine)
+                var fieldValues = new Dictionary<string, string>();
+                foreach (var kv in report.Dictionary())
                 {
                     // Only non-empty fields become columns, so columns left out take their table
                     // defaults.
@@ -326,11 +326,11 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
             paylock.EnterWriteLock();
             try
             {
+                if (string.IsNullOrEmpty(report.out_sheet_no)) throw new Exception("店铺单据号不能为空");
                 // out_sheet_no is non-empty at this point, so it is always in dic, and
                 // @out_sheet_no in the where clause is always bound.
-                if (string.IsNullOrEmpty(report.out_sheet_no)) throw new Exception("店铺单据号不能为空");
                 StringBuilder builder = new StringBuilder();
-                System.Collections.Generic.Dictionary<string, string> dic = new System.Collections.Generic.Dictionary<string, string>();
+                Dictionary<string, string> dic = new Dictionary<string, string>();
                 foreach (var kv in report.Dictionary())
                 {
                     if (!string.IsNullOrEmpty(kv.Value))

@@ -1,7 +1,6 @@
 using AntdUI;
 using RENVILIN.Data.Source;
 using Newtonsoft.Json.Linq;
-using Antd = AntdUI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -57,7 +56,7 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                     Width=600
                 },
             };
-            column_headers[0].DefaultCellStyle.BackColor = System.Drawing.Color.Gray;
+            column_headers[0].DefaultCellStyle.BackColor = Color.Gray;
 
             foreach (var item in column_headers)
             {
@@ -167,7 +166,7 @@ namespace RENVILIN.Data.Settings.PayConfig.LogUtility
                     Width=200
                 }
             };
-            column_headers[0].DefaultCellStyle.BackColor = System.Drawing.Color.Gray;
+            column_headers[0].DefaultCellStyle.BackColor = Color.Gray;
 
             foreach (var item in column_headers)
             {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Resources;
 
 namespace RENVILIN.Data.Settings.PayConfig.LogUtility
 {
